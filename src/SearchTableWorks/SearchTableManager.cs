@@ -586,7 +586,7 @@ namespace SearchTableWorks
                         object count = cmd.Execute();
                         if (count is DataTable)
                         {
-                            isEmpty = (((System.Data.DataTable)count).Rows.Count == 0);
+                            isEmpty = (((System.Data.DataTable)count).Rows.Count == 0) || (Convert.ToInt32(((System.Data.DataTable)count).Rows[0][0]) == 0);
                         }
                     }
                 }
@@ -1101,7 +1101,7 @@ namespace SearchTableWorks
             if ((lcid != this.LangId) || (this._table == null))
             {
                 return !(this.PreFilterDbTable(lcid) == QueryResult.ERROR);
-                //writing is done while filtering
+                //filtering writes the file only where none exists yet
             }
             string schemaFile = string.Empty;
             string tableFile = string.Empty;
@@ -1146,17 +1146,17 @@ namespace SearchTableWorks
             if (ZipDeCompressor.DeCompressor.DecompressToDirectory(compressedFile, tmpPath, out tempFiles))
             {
                 string schemaFile = System.IO.Path.Combine(tmpPath, string.Format(_xmlSchemaFileName, lcid));
-                if (File.Exists(schemaFile))
+                if (System.IO.File.Exists(schemaFile))
                 {
                     try
                     {
                         _table.ReadXmlSchema(schemaFile);
                         string tableFile = System.IO.Path.Combine(tmpPath, string.Format(_xmlTableFileName, lcid));
-                        if (File.Exists(tableFile))
+                        if (System.IO.File.Exists(tableFile))
                         {
                             _table.ReadXml(tableFile);
-                            File.Delete(schemaFile);
-                            File.Delete(tableFile);
+                            System.IO.File.Delete(schemaFile);
+                            System.IO.File.Delete(tableFile);
                             readSucceeded = true;
                         }
                     }
@@ -1815,6 +1815,8 @@ namespace SearchTableWorks
                 SetDatabaseStatus();
                 foreach (int currId in listLangsUsed)
                 {
+                    // reload the rebuilt table, so that the file written next holds it
+                    this.PreFilterDbTable(currId);
                     bool writeOK = this.WriteLanguageDependendXmlTable(currId, true);
                 }
             }
