@@ -2,6 +2,7 @@
 // can't be had here. It works over a SQLite file through Mono.Data.Sqlite instead, and runs the Access
 // dialect that SearchTableManager writes: [Name:] parameters bound by name whatever their case, bracketed
 // names, "Delete * FROM", the type MEMO, index names per table, and Long results as Int32.
+// A closed connection is opened by the first command run through it.
 // SQLite has no password: the password is taken and left unused.
 using System;
 using System.Collections.Generic;
@@ -172,6 +173,7 @@ namespace Dial.Data.OleDatabases
         /// <returns>The number of rows affected.</returns>
         public int ExecuteDBNonQuery(string sql, OleDatabaseCommandParameterCollection<OleDatabaseCommandParameter> parameters, bool inTransaction)
         {
+            OpenDBConnection();
             using (SqliteCommand command = Sql.CreateCommand(_connection, inTransaction ? _transaction : null, sql, parameters))
             {
                 return command.ExecuteNonQuery();
@@ -180,6 +182,7 @@ namespace Dial.Data.OleDatabases
 
         public DataTable ExecuteDBQuery(string sql, OleDatabaseCommandParameterCollection<OleDatabaseCommandParameter> parameters, bool inTransaction)
         {
+            OpenDBConnection();
             using (SqliteCommand command = Sql.CreateCommand(_connection, inTransaction ? _transaction : null, sql, parameters))
             {
                 return Sql.ReadTable(command);
@@ -188,6 +191,7 @@ namespace Dial.Data.OleDatabases
 
         public object ExecuteScalarDBQuery(string sql, OleDatabaseCommandParameterCollection<OleDatabaseCommandParameter> parameters, bool inTransaction)
         {
+            OpenDBConnection();
             using (SqliteCommand command = Sql.CreateCommand(_connection, inTransaction ? _transaction : null, sql, parameters))
             {
                 return Sql.ToAccessValue(command.ExecuteScalar());
