@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Mono.Data.Sqlite;
 using SearchTableWorks;
@@ -59,8 +60,9 @@ namespace Example
                 articles.MultipleValueCriteria.Add(new MultiValueInformation(ProductParts.Article, SearchCategories.MountingType, " / ", -1));
                 articles.MultipleValueCriteria.Add(new MultiValueInformation(ProductParts.Equipment, SearchCategories.NrLampsAndNameAndPower, " / ", -1));
                 DataTable table;
-                QueryResult result = articles.GetArticleInfoTable(0, out table, null, true, infos.GetRange(0, 6), "Article_Name");
-                Console.WriteLine("Article info table of language 0, by Article_Name ({0}):", result);
+                QueryResult result = articles.GetArticleInfoTable(0, out table, null, true, infos.GetRange(0, 6), "Equipment_Power");
+                Console.WriteLine("Article info table of language 0, by Equipment_Power ({0}):", result);
+                Console.WriteLine("  " + string.Join(" | ", table.Columns.Cast<DataColumn>().Select(column => column.ColumnName)));
                 foreach (DataRow row in table.Rows)
                 {
                     Console.WriteLine("  " + string.Join(" | ", row.ItemArray));
@@ -71,8 +73,9 @@ namespace Example
                 result = articles.GetArticleNodeIdList(0, entry, out ids);
                 Console.WriteLine("Articles whose equipment takes 12.5 W ({0}): {1}", result, string.Join(", ", ids));
 
-                Console.WriteLine("Errors:");
-                foreach (EntryError error in articles.Errors ?? new List<EntryError>())
+                List<EntryError> errors = articles.Errors ?? new List<EntryError>();
+                Console.WriteLine("Errors: {0}", errors.Count);
+                foreach (EntryError error in errors)
                 {
                     Console.WriteLine("  " + error);
                 }
