@@ -212,6 +212,9 @@ namespace SearchTableWorks.Tests
 
                 // Mountings are joined; lamp names may be joined no more than zero times, so the last stands.
                 Assert.Equal(new[] { "5||||Linear|||", "2||||Spot||LED|12.5", "1||||Downlight|Recessed / Surface|2 x TC-DEL|58" }, Catalogue.Rows(table));
+                // A language without rows gives no table to sort.
+                Assert.Equal(QueryResult.ERROR, manager.GetArticleInfoTable(1036, out table, null, false, infos, "Equipment_Power"));
+                Assert.Null(table);
             }
         }
 

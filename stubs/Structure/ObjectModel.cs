@@ -190,16 +190,6 @@ namespace Structure
         {
             get { return FindFile(StructureEnums.NodeSubTypes.IesFile); }
         }
-
-        public override bool Equals(object obj)
-        {
-            return (obj is Equipment) && (((Equipment)obj).ID == ID);
-        }
-
-        public override int GetHashCode()
-        {
-            return ID;
-        }
     }
 
     public class LampGeometry : Geometry
