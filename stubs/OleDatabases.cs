@@ -13,18 +13,18 @@ using Mono.Data.Sqlite;
 
 namespace Dial.Data.OleDatabases
 {
+    /// <summary>
+    /// A named parameter; SQLite types the value by itself, so the OleDbType is taken and left unused.
+    /// </summary>
     public class OleDatabaseCommandParameter
     {
         public OleDatabaseCommandParameter(string name, OleDbType type, object value)
         {
             Name = name;
-            Type = type;
             Value = value;
         }
 
         public string Name { get; private set; }
-
-        public OleDbType Type { get; private set; }
 
         public object Value { get; set; }
     }

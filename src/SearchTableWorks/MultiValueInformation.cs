@@ -21,9 +21,9 @@ namespace SearchTableWorks
         public string Delimiter { get; private set; }
 
         /// <summary>
-        /// Gets the number of values that may be joined; a negative number sets no limit.
+        /// The number of values that may be joined; a negative number sets no limit.
         /// </summary>
-        public int MaxPrintedItems { get; private set; }
+        private int MaxPrintedItems { get; set; }
 
         /// <summary>
         /// Gets or sets the number of values joined so far.

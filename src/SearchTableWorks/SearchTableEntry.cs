@@ -35,7 +35,7 @@ namespace SearchTableWorks
         #endregion
 
         #region Properties
-        public int ArticleNodeId { get; private set; }
+        private int ArticleNodeId { get; set; }
 
         public int LangId { get; private set; }
 
@@ -49,14 +49,14 @@ namespace SearchTableWorks
         public object Value { get; set; }
 
         /// <summary>
-        /// Gets the numeric value stored beside a text value.
+        /// The numeric value stored beside a text value.
         /// </summary>
-        public double? NumericValue { get; private set; }
+        private double? NumericValue { get; set; }
 
         /// <summary>
-        /// Gets the id stored beside a text value.
+        /// The id stored beside a text value.
         /// </summary>
-        public int? Id { get; private set; }
+        private int? Id { get; set; }
 
         public int ParentId { get; set; }
 
