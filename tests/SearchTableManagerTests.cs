@@ -11,7 +11,7 @@ namespace SearchTableWorks.Tests
     {
         private static readonly List<KeyValuePair<ProductParts, SearchCategories>> Names = Catalogue.Infos(ProductParts.Article, SearchCategories.Name);
 
-        private static NonQueryResult BuildAll(Catalogue catalogue, SearchTableManager manager, List<KeyValuePair<ProductParts, SearchCategories>> infos)
+        private static NonQueryResult BuildAll(SearchTableManager manager, List<KeyValuePair<ProductParts, SearchCategories>> infos)
         {
             return (NonQueryResult)Catalogue.Build(manager, m => m.BuildSearchTableInDb(Catalogue.Languages, infos, true, false)).Result;
         }
@@ -24,7 +24,7 @@ namespace SearchTableWorks.Tests
             {
                 var progress = new List<int>();
                 manager.OnProgressChanged += (sender, e) => { lock (progress) { progress.Add(e.ProgressPercentage); } };
-                var result = BuildAll(catalogue, manager, Catalogue.Infos(
+                var result = BuildAll(manager, Catalogue.Infos(
                     ProductParts.Article, SearchCategories.Name, ProductParts.LuminaireCase, SearchCategories.SizeZ,
                     ProductParts.Lamp, SearchCategories.Flux, ProductParts.Equipment, SearchCategories.NrLampsAndNameAndPower,
                     ProductParts.StandardEquipment, SearchCategories.Power, ProductParts.Group1, SearchCategories.Name,
@@ -75,11 +75,11 @@ namespace SearchTableWorks.Tests
             {
                 using (var articles = new SearchTableManager(catalogue.Path, "password"))
                 {
-                    BuildAll(catalogue, articles, Names);
+                    BuildAll(articles, Names);
                 }
                 using (var lamps = new SearchTableManager(catalogue.Path, "password", SearchTableType.LampSearchTable))
                 {
-                    var result = BuildAll(catalogue, lamps, Catalogue.Infos(ProductParts.Lamp, SearchCategories.Name, ProductParts.GroupLamp1, SearchCategories.Name));
+                    var result = BuildAll(lamps, Catalogue.Infos(ProductParts.Lamp, SearchCategories.Name, ProductParts.GroupLamp1, SearchCategories.Name));
 
                     Assert.Equal(NonQueryResult.SUCCESS, result);
                     // Lamp 35 belongs to an absolute photometry, lamp 60 is hidden.
@@ -119,7 +119,7 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
-                BuildAll(catalogue, manager, Names);
+                BuildAll(manager, Names);
                 DataTable table;
                 manager.GetSearchTableFromDb(1031, out table);
 
@@ -137,7 +137,7 @@ namespace SearchTableWorks.Tests
                 List<string> written;
                 using (var manager = new SearchTableManager(catalogue.Path, "password"))
                 {
-                    BuildAll(catalogue, manager, Names);
+                    BuildAll(manager, Names);
                     File.Delete(Path.Combine(catalogue.Folder, "SearchTable(0).zip"));
                     written = Catalogue.Rows(manager.GetSearchTableFromDb(0));
                     Assert.True(manager.WriteLanguageDependendXmlTable(0, true));
@@ -158,7 +158,7 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
-                BuildAll(catalogue, manager, Catalogue.Infos(ProductParts.Article, SearchCategories.Name, ProductParts.Equipment, SearchCategories.Power,
+                BuildAll(manager, Catalogue.Infos(ProductParts.Article, SearchCategories.Name, ProductParts.Equipment, SearchCategories.Power,
                     ProductParts.Equipment, SearchCategories.LampId));
                 List<int> all, byText, byNumber, byId;
 
@@ -180,7 +180,7 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
-                BuildAll(catalogue, manager, Catalogue.Infos(ProductParts.Article, SearchCategories.LDC, ProductParts.Article, SearchCategories.DescriptionId,
+                BuildAll(manager, Catalogue.Infos(ProductParts.Article, SearchCategories.LDC, ProductParts.Article, SearchCategories.DescriptionId,
                     ProductParts.Article, SearchCategories.Picture));
                 DataTable all, filtered, fresh;
 
@@ -203,7 +203,7 @@ namespace SearchTableWorks.Tests
             {
                 var infos = Catalogue.Infos(ProductParts.Article, SearchCategories.Name, ProductParts.Article, SearchCategories.MountingType,
                     ProductParts.Equipment, SearchCategories.NrLampsAndName, ProductParts.Equipment, SearchCategories.Power);
-                BuildAll(catalogue, manager, infos);
+                BuildAll(manager, infos);
                 manager.MultipleValueCriteria.Add(new MultiValueInformation(ProductParts.Article, SearchCategories.MountingType, " / ", -1));
                 manager.MultipleValueCriteria.Add(new MultiValueInformation(ProductParts.Equipment, SearchCategories.NrLampsAndName, ", ", 0));
                 DataTable table;
@@ -242,7 +242,7 @@ namespace SearchTableWorks.Tests
             {
                 Assert.False(manager.DoesTableExist("SearchTable"));
                 Assert.True(manager.IsTableEmpty("SearchTable"));
-                BuildAll(catalogue, manager, Names);
+                BuildAll(manager, Names);
                 Assert.True(manager.DoesTableExist("SearchTable"));
                 Assert.False(manager.IsTableEmpty("SearchTable"));
                 catalogue.Execute("DELETE FROM SearchTable");
@@ -269,7 +269,7 @@ namespace SearchTableWorks.Tests
                 using (var manager = new SearchTableManager(catalogue.Path, "password", SearchTableType.ArticleSearchTable, source.Token))
                 {
                     source.Cancel();
-                    Assert.Equal(NonQueryResult.NOACTION, BuildAll(catalogue, manager, Names));
+                    Assert.Equal(NonQueryResult.NOACTION, BuildAll(manager, Names));
                 }
                 Assert.Empty(catalogue.Query("SELECT * FROM SearchTable"));
             }
@@ -298,7 +298,7 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
-                BuildAll(catalogue, manager, Catalogue.Infos(ProductParts.Article, SearchCategories.LDC));
+                BuildAll(manager, Catalogue.Infos(ProductParts.Article, SearchCategories.LDC));
 
                 EntryError error = Assert.Single(manager.Errors);
                 Assert.Equal(new object[] { 5, SearchCategories.LDC, ProductParts.Article, "No light emitting surface found.", "LN-5" },
@@ -315,7 +315,7 @@ namespace SearchTableWorks.Tests
             {
                 using (var manager = new SearchTableManager(catalogue.Path, "password"))
                 {
-                    BuildAll(catalogue, manager, infos);
+                    BuildAll(manager, infos);
                     Assert.Equal(new[] { "1|2 x TC-D|||14", "1|2 x TC-DEL|||14", "2|LED|||34" }, catalogue.Entries(ProductParts.Equipment, SearchCategories.NrLampsAndName));
                     // The power of the absolute photometry lamp is the load of its equipment.
                     Assert.Equal(new[] { "1||26||15", "1||26||16", "2||12.5||35" }, catalogue.Entries(ProductParts.Lamp, SearchCategories.Power));
@@ -323,7 +323,7 @@ namespace SearchTableWorks.Tests
                 catalogue.Execute("INSERT INTO NodeRelation VALUES (30, 35, 1)");
                 using (var manager = new SearchTableManager(catalogue.Path, "password"))
                 {
-                    BuildAll(catalogue, manager, infos);
+                    BuildAll(manager, infos);
                     Assert.Equal("Lamp object for absolute photometries must not be re-used.", Assert.Single(manager.Errors).Message);
                 }
             }
@@ -335,7 +335,7 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
-                BuildAll(catalogue, manager, Names);
+                BuildAll(manager, Names);
                 catalogue.Execute("INSERT INTO SearchTable (ArticleNodeId, LanguageId, ProductPart, Category, [Value], ParentId) VALUES (1, 0, 'Article', 'Name', 'Stale', 1)");
 
                 Assert.Equal(NonQueryResult.NOACTION, (NonQueryResult)Catalogue.Build(manager, m => m.BuildSearchTableInDb(Catalogue.Languages, Names, false, false)).Result);
