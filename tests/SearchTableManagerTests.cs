@@ -87,6 +87,9 @@ namespace SearchTableWorks.Tests
                     Assert.Equal(new[] { "15|Accessories|||25" }, catalogue.Entries(ProductParts.GroupLamp1, SearchCategories.Name, 0, "LampSearchTable"));
                     Assert.Equal(3, catalogue.Entries(ProductParts.Article, SearchCategories.Name).Count);
                     Assert.True(File.Exists(Path.Combine(catalogue.Folder, "LampSearchTable(0).zip")));
+                    DataTable table;
+                    Assert.Equal(QueryResult.SUCCESS, lamps.GetArticleInfoTable(0, out table, null, true, Catalogue.Infos(ProductParts.Lamp, SearchCategories.Name)));
+                    Assert.Equal(new[] { "|||TC-D", "|||TC-DEL" }, Catalogue.Rows(table));
                 }
             }
         }

@@ -891,7 +891,10 @@ namespace SearchTableWorks
                                 else
                                 {
                                     currentRow = table.NewRow();
-                                    currentRow["ArticleNodeId"] = currentArticle;
+                                    if (_searchTableType == SearchTableType.ArticleSearchTable)
+                                    {
+                                        currentRow["ArticleNodeId"] = currentArticle;
+                                    }
                                     table.Rows.Add(currentRow);
                                     rows.Add(currentArticle, currentRow);
                                 }
