@@ -161,19 +161,22 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
+                catalogue.Execute("INSERT INTO LeoLampData VALUES (11, 2, 1, NULL, 60, NULL);"); // an optional lamp without equipment
                 BuildAll(manager, Catalogue.Infos(ProductParts.Article, SearchCategories.Name, ProductParts.Equipment, SearchCategories.Power,
                     ProductParts.Equipment, SearchCategories.LampId));
-                List<int> all, byText, byNumber, byId;
+                List<int> all, byText, byNumber, byId, byLampBesideOneWithoutEquipment;
 
                 Assert.Equal(QueryResult.SUCCESS, manager.GetArticleNodeIdList(0, out all));
                 manager.GetArticleNodeIdList(0, new SearchTableEntry(0, 0, ProductParts.Article, SearchCategories.Name, "Spot", 0), out byText);
                 manager.GetArticleNodeIdList(0, new SearchTableEntry(0, 0, ProductParts.Equipment, SearchCategories.Power, 58.0, 0), out byNumber);
                 manager.GetArticleNodeIdList(0, new SearchTableEntry(0, 0, ProductParts.Equipment, SearchCategories.LampId, 35, 0), out byId);
+                manager.GetArticleNodeIdList(0, new SearchTableEntry(0, 0, ProductParts.Equipment, SearchCategories.LampId, 15, 0), out byLampBesideOneWithoutEquipment);
 
                 Assert.Equal(new[] { 1, 2, 5 }, all.OrderBy(id => id));
                 Assert.Equal(new[] { 2 }, byText);
                 Assert.Equal(new[] { 1 }, byNumber);
                 Assert.Equal(new[] { 2 }, byId);
+                Assert.Equal(new[] { 1 }, byLampBesideOneWithoutEquipment);
             }
         }
 
@@ -301,6 +304,9 @@ namespace SearchTableWorks.Tests
             using (var catalogue = new Catalogue())
             using (var manager = new SearchTableManager(catalogue.Path, "password"))
             {
+                // A main lamp (article 1) and an optional lamp (article 2) without equipment, where lamps can override the photometry.
+                catalogue.Execute("UPDATE Geometry SET LampCanOverridePhotometry = 1 WHERE NodeID = 12; UPDATE LeoLampData SET EquipmentID = NULL WHERE LeoID = 11 AND IsOptional = 0;"
+                    + "INSERT INTO LeoLampData VALUES (31, 1, 1, NULL, 60, NULL);");
                 BuildAll(manager, Catalogue.Infos(ProductParts.Article, SearchCategories.LDC));
 
                 EntryError error = Assert.Single(manager.Errors);

@@ -2866,6 +2866,7 @@ namespace SearchTableWorks
                                                                 if (
                                                                     !success
                                                                     && leo.LampData != null
+                                                                    && leo.LampData.Equip != null
                                                                     && leo.LampData.Equip.
                                                                            LampCanOverridePhotometry &&
                                                                     leo.LampData.Lamp != null &&
@@ -2897,6 +2898,7 @@ namespace SearchTableWorks
                                                                     !success
                                                                     && leo.LampData != null
                                                                     && leo.LampData.Module != null
+                                                                    && leo.LampData.Equip != null
                                                                     && leo.LampData.Equip.
                                                                            LampCanOverridePhotometry
                                                                     && leo.LightEmittingSurface.
@@ -2949,7 +2951,7 @@ namespace SearchTableWorks
                                                                     leo.
                                                                         LampDataOptionals)
                                                                 {
-                                                                    if (ld.Equip.
+                                                                    if (ld.Equip != null && ld.Equip.
                                                                             LampCanOverridePhotometry
                                                                         && ld.Lamp != null &&
                                                                         ld.Lamp.PhotometryFile != null)

@@ -80,7 +80,7 @@ namespace SearchTableWorks.StructureReaders
 
 		/// <summary>
 		/// Emits one entry per optional lamp and the main lamp of every LEO, per language, keyed by
-		/// lamp ID and equipment ID.
+		/// lamp ID and equipment ID; lamp data without a lamp or without equipment gives none.
 		/// </summary>
 		protected virtual void AddLampId(ProductParts productPart, SearchCategories searchCategory, IEnumerable<int> langIds, List<SearchTableEntry> entries, Article art, int articleId) {
 
@@ -109,6 +109,9 @@ namespace SearchTableWorks.StructureReaders
 					}
 
 					foreach( LampData ld in lampDataSet ) {
+						if ( ld.Lamp == null || ld.Equip == null ) {
+							continue;
+						}
 						foreach( int langId in langIds ) {
 							SearchTableEntry ste = new SearchTableEntry(
 								articleId, langId, productPart, searchCategory,
