@@ -679,7 +679,7 @@ namespace SearchTableWorks
                     {
                         if (result != null)
                         {
-                            ((IDisposable)result).Dispose();
+                            result.Dispose();
                         }
                     }
                 }
@@ -886,7 +886,7 @@ namespace SearchTableWorks
                                 //insert or use existing row for this article
                                 if (rows.ContainsKey(currentArticle) == true)
                                 {
-                                    currentRow = (System.Data.DataRow)rows[currentArticle];
+                                    currentRow = rows[currentArticle];
                                 }
                                 else
                                 {
@@ -1048,7 +1048,7 @@ namespace SearchTableWorks
         /// <returns>The resulting ID list.</returns>
         public QueryResult GetArticleNodeIdList(int langId, out List<int> articleIds)
         {
-            return GetArticleNodeIdList(langId, (SearchTableEntry)null, out articleIds);
+            return GetArticleNodeIdList(langId, null, out articleIds);
         }
 
         /// <summary>
@@ -1820,7 +1820,7 @@ namespace SearchTableWorks
                 {
                     // reload the rebuilt table, so that the file written next holds it
                     this.PreFilterDbTable(currId);
-                    bool writeOK = this.WriteLanguageDependendXmlTable(currId, true);
+                    this.WriteLanguageDependendXmlTable(currId, true);
                 }
             }
         }
